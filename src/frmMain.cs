@@ -48,6 +48,9 @@ namespace ADO_in_Code_to_Modify_DB
         {
             try
             {
+                // Unbind the grid first: under Mono it does not follow a bound table that is
+                // cleared and filled again.
+                dgCustomers.DataSource = null;
                 // Clear first so a repeat load replaces the rows instead of adding them again to
                 // the same table.
                 dataSet.Clear();
@@ -93,6 +96,7 @@ namespace ADO_in_Code_to_Modify_DB
                 // Reload the data grid
                 dgCustomers.DataSource = dataSet;
                 dgCustomers.DataMember = "customers";
+                this.GetMyData();
                 Interaction.MsgBox("Your data has been updated.", Constants.vbInformation, MSG_TITLE);
             }
             catch (Exception ex)
@@ -103,10 +107,6 @@ namespace ADO_in_Code_to_Modify_DB
             {
                 Conn.Close();
             }
-
-            // This reload runs whether or not the save succeeded, so it clears the grid and shows
-            // only what the database now holds.
-            this.GetMyData();
         }
 
         private void mnuDelete_Click(object sender, System.EventArgs e)
@@ -118,8 +118,8 @@ namespace ADO_in_Code_to_Modify_DB
                 return;
             }
             string iID = dgCustomers.CurrentRow.Cells["CustID"].Value.ToString();
-            // Ids below 1 are treated as "no record selected".
-            if ((System.Convert.ToInt32(iID) < 1))
+            // Ids below 1, and a row not saved yet (no id), are treated as "no record selected".
+            if (iID == "" || (System.Convert.ToInt32(iID) < 1))
             {
                 MessageBox.Show("Please select a valid record.", MSG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
