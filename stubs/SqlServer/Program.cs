@@ -52,6 +52,8 @@ record Column(string Name, string Type, int Size, bool Nullable, bool Key, bool 
 class Session
 {
     // VERSION, ENCRYPTION (not supported), INSTOPT and MARS options, then their data.
+    // SQL_Latin1_General_CP1_CI_AS
+    static readonly byte[] Collation = { 9, 4, 0xD0, 0, 0x34 };
     static readonly byte[] PreLoginAnswer = { 0, 0, 21, 0, 6, 1, 0, 27, 0, 1, 2, 0, 28, 0, 1, 4, 0, 29, 0, 1, 0xFF, 11, 0, 0, 0, 0, 0, 2, 0, 0 };
 
     readonly Stream stream;
@@ -139,8 +141,7 @@ class Session
         var w = new BinaryWriter(new MemoryStream());
         Token(w, 0xAD, t => { t.Write((byte)1); t.Write(new byte[] { 0x74, 0, 0, 4 }); BVarchar(t, "SQL Server stand-in"); t.Write(new byte[] { 11, 0, 0, 0 }); });
         Token(w, 0xE3, t => { t.Write((byte)1); BVarchar(t, database); BVarchar(t, ""); });
-        // SQL_Latin1_General_CP1_CI_AS
-        Token(w, 0xE3, t => { t.Write((byte)7); t.Write((byte)5); t.Write(new byte[] { 9, 4, 0xD0, 0, 0x34 }); t.Write((byte)0); });
+        Token(w, 0xE3, t => { t.Write((byte)7); t.Write((byte)5); t.Write(Collation); t.Write((byte)0); });
         Token(w, 0xE3, t => { t.Write((byte)4); BVarchar(t, requestedSize.ToString()); BVarchar(t, packetSize.ToString()); });
         Done(w, 0xFD, 0, 0, 0);
         Send(((MemoryStream)w.BaseStream).ToArray());
@@ -313,7 +314,7 @@ class Session
             default:
                 w.Write(c.Type == "nchar" ? (byte)0xEF : (byte)0xE7);
                 w.Write((ushort)(c.Size * 2));
-                w.Write(new byte[] { 9, 4, 0xD0, 0, 0x34 });
+                w.Write(Collation);
                 break;
         }
     }
