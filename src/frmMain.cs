@@ -79,7 +79,7 @@ namespace ADO_in_Code_to_Modify_DB
             {
                 // Save the new entries to the database
                 // You must set the current record to the beginning / top in order to save data
-                this.BindingContext[dataSet.Tables["customers"]].Position = 0;
+                this.BindingContext[dataSet, "customers"].Position = 0;
 
                 // Use the CommandBuilder to generate the INSERT, UPDATE and DELETE commands
                 SqlCommandBuilder cb = new SqlCommandBuilder(dataAdapter);

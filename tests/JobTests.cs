@@ -60,14 +60,17 @@ namespace Tests
         [Fact]
         public void SaveSendsTheRowsAddedEditedAndDeletedInTheGrid()
         {
-            string edited = Unique("Edited"), added = Unique("Added");
-            int keptId = AddCustomer(Unique("Kept")), goneId = AddCustomer(Unique("Gone"));
+            string edited = Unique("Edited"), added = Unique("Added"), typed = Unique("Typed");
+            int keptId = AddCustomer(Unique("Kept")), goneId = AddCustomer(Unique("Gone")), typedId = AddCustomer(Unique("Still typing"));
             using (var boxes = new MessageBoxes(DialogResult.OK))
             using (var form = Open())
             {
                 Edit(form, keptId, edited);
                 ((DataRowView)Row(form, goneId).DataBoundItem).Delete();
                 ((DataSet)form.dgCustomers.DataSource).Tables["customers"].Rows.Add(null, added);
+                // A cell still being edited when Save is chosen.
+                form.dgCustomers.CurrentCell = Row(form, typedId).Cells["Name"];
+                form.dgCustomers.EditingControl.Text = typed;
 
                 form.SaveChangesToolStripMenuItem.PerformClick();
 
@@ -75,6 +78,7 @@ namespace Tests
                 Assert.Equal(edited, Query("SELECT Name FROM Customers WHERE CustID = @p0", keptId).Rows[0][0]);
                 Assert.Empty(Query("SELECT * FROM Customers WHERE CustID = @p0", goneId).Rows);
                 Assert.Single(Query("SELECT * FROM Customers WHERE Name = @p0", added).Rows);
+                Assert.Equal(typed, Query("SELECT Name FROM Customers WHERE CustID = @p0", typedId).Rows[0][0]);
                 Assert.Equal(Stored(), Shown(form));
             }
         }
