@@ -51,9 +51,9 @@ record Column(string Name, string Type, int Size, bool Nullable, bool Key, bool 
 
 class Session
 {
-    // VERSION, ENCRYPTION (not supported), INSTOPT and MARS options, then their data.
     // SQL_Latin1_General_CP1_CI_AS
     static readonly byte[] Collation = { 9, 4, 0xD0, 0, 0x34 };
+    // VERSION, ENCRYPTION (not supported), INSTOPT and MARS options, then their data.
     static readonly byte[] PreLoginAnswer = { 0, 0, 21, 0, 6, 1, 0, 27, 0, 1, 2, 0, 28, 0, 1, 4, 0, 29, 0, 1, 0xFF, 11, 0, 0, 0, 0, 0, 2, 0, 0 };
 
     readonly Stream stream;
