@@ -70,7 +70,7 @@ namespace ADO_in_Code_to_Modify_DB._customers_05DataSetTableAdapters {
                 }
                 for (int i = 0; (i < this.CommandCollection.Length); i = (i + 1)) {
                     if ((this.CommandCollection[i] != null)) {
-                        ((System.Data.SqlClient.SqlCommand)(this.CommandCollection[i])).Connection = value;
+                        this.CommandCollection[i].Connection = value;
                     }
                 }
             }
@@ -139,8 +139,7 @@ namespace ADO_in_Code_to_Modify_DB._customers_05DataSetTableAdapters {
             if ((this.ClearBeforeFill == true)) {
                 dataTable.Clear();
             }
-            int returnValue = this.Adapter.Fill(dataTable);
-            return returnValue;
+            return this.Adapter.Fill(dataTable);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]
@@ -183,19 +182,19 @@ namespace ADO_in_Code_to_Modify_DB._customers_05DataSetTableAdapters {
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Insert, true)]
         public virtual int Insert(string ProductID, string Description, System.Nullable<decimal> UnitPrice) {
             if ((ProductID == null)) {
-                this.Adapter.InsertCommand.Parameters[0].Value = ((object)(System.DBNull.Value));
+                this.Adapter.InsertCommand.Parameters[0].Value = System.DBNull.Value;
             }
             else {
-                this.Adapter.InsertCommand.Parameters[0].Value = ((string)(ProductID));
+                this.Adapter.InsertCommand.Parameters[0].Value = ProductID;
             }
             if ((Description == null)) {
-                this.Adapter.InsertCommand.Parameters[1].Value = ((object)(System.DBNull.Value));
+                this.Adapter.InsertCommand.Parameters[1].Value = System.DBNull.Value;
             }
             else {
-                this.Adapter.InsertCommand.Parameters[1].Value = ((string)(Description));
+                this.Adapter.InsertCommand.Parameters[1].Value = Description;
             }
             if ((UnitPrice.HasValue == true)) {
-                this.Adapter.InsertCommand.Parameters[2].Value = ((decimal)(UnitPrice.Value));
+                this.Adapter.InsertCommand.Parameters[2].Value = UnitPrice.Value;
             }
             else {
                 this.Adapter.InsertCommand.Parameters[2].Value = System.DBNull.Value;
