@@ -236,14 +236,14 @@ namespace ADO_in_Code_to_Modify_DB
             //DeleteRecordToolStripMenuItem
             //
             DeleteRecordToolStripMenuItem.Name = "DeleteRecordToolStripMenuItem";
-            DeleteRecordToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D)));
+            DeleteRecordToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D;
             DeleteRecordToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
             DeleteRecordToolStripMenuItem.Text = "Delete Record";
             //
             //SaveChangesToolStripMenuItem
             //
             SaveChangesToolStripMenuItem.Name = "SaveChangesToolStripMenuItem";
-            SaveChangesToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            SaveChangesToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             SaveChangesToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
             SaveChangesToolStripMenuItem.Text = "Save Changes";
             //
@@ -255,7 +255,7 @@ namespace ADO_in_Code_to_Modify_DB
             //ExitToolStripMenuItem
             //
             ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
-            ExitToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+            ExitToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X;
             ExitToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
             ExitToolStripMenuItem.Text = "E&xit";
             //
