@@ -20,8 +20,7 @@ namespace ADO_in_Code_to_Modify_DB.My.Resources
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ADO_in_Code_to_Modify_DB.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new global::System.Resources.ResourceManager("ADO_in_Code_to_Modify_DB.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
